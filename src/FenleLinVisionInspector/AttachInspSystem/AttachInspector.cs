@@ -38,7 +38,7 @@ namespace VisionInspector
             // Spec Range 확인            
             if (caliperResult_H != null)
             {
-                if (IsSpecOverDistance(caliperResult_H.WidthMm, attachInspParam.SpecH, attachInspParam.ErrRangeH))
+                if (IsDistanceInSpec(caliperResult_H.WidthMm, attachInspParam.SpecH, attachInspParam.ErrRangeH))
                 {
                     resultList.Add(InspStatus.OK);
                 }
@@ -55,7 +55,7 @@ namespace VisionInspector
 
             if (caliperResult_W != null)
             {
-                if (IsSpecOverDistance(caliperResult_W.WidthMm, attachInspParam.SpecW, attachInspParam.ErrRangeW))
+                if (IsDistanceInSpec(caliperResult_W.WidthMm, attachInspParam.SpecW, attachInspParam.ErrRangeW))
                 {
                     resultList.Add(InspStatus.OK);
                 }
@@ -93,7 +93,7 @@ namespace VisionInspector
             return attachInspResult;
         }
 
-        private bool IsSpecOverDistance(double distance, double spec, double errRange)
+        private bool IsDistanceInSpec(double distance, double spec, double errRange)
         {
             if (Math.Abs(Math.Abs(distance) - Math.Abs(spec)) < errRange)
             {
@@ -107,7 +107,7 @@ namespace VisionInspector
                         distance,
                         spec,
                         errRange),
-                    nameof(IsSpecOverDistance));
+                    nameof(IsDistanceInSpec));
                 return false;
             }
         }
