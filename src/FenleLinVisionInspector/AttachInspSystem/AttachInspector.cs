@@ -29,7 +29,6 @@ namespace VisionInspector
         /// <returns>Attach 검사 Result</returns>
         public AttachInspResult InspectDistances(FovInfo fovInfo, eDisplayType displayType, CaliperResult caliperResult_H, CaliperResult caliperResult_W)
         {
-            AttachInspResult attachInspResult;
             AttachInspParam attachInspParam = _InspRecipe.AttachInspRecipe.AttachInspParams[(int)fovInfo.FovId];
 
             InspStatus inspStatus = InspStatus.NONE;
@@ -88,9 +87,7 @@ namespace VisionInspector
             }
 
             // Insp Result 생성
-            attachInspResult = GetAttachInspResult(fovInfo, displayType, attachInspParam, caliperResult_W.WidthMm, caliperResult_H.WidthMm, inspStatus);
-
-            return attachInspResult;
+            return GetAttachInspResult(fovInfo, displayType, attachInspParam, caliperResult_W.WidthMm, caliperResult_H.WidthMm, inspStatus);
         }
 
         private bool IsDistanceInSpec(double distance, double spec, double errRange)
