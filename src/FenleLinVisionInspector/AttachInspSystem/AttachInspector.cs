@@ -109,9 +109,9 @@ namespace VisionInspector
             }
         }
 
-        private AttachInspResult GetAttachInspResult(FovInfo fovInfo, eDisplayType displayType, AttachInspParam attachInspParam, double MeasureW, double MeasureH, InspStatus inspStatus)
+        private AttachInspResult GetAttachInspResult(FovInfo fovInfo, eDisplayType displayType, AttachInspParam attachInspParam, double measureW, double measureH, InspStatus inspStatus)
         {
-            return new AttachInspResult(displayType, fovInfo.FovId, MeasureW, attachInspParam.SpecW, MeasureH, attachInspParam.SpecH, inspStatus);
+            return new AttachInspResult(displayType, fovInfo.FovId, measureW, attachInspParam.SpecW, measureH, attachInspParam.SpecH, inspStatus);
         }
     }
 }
